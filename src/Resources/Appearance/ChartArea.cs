@@ -149,6 +149,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			set
 			{
 				this._Key = value;
+
+				UpdateAll( false, true );
 			}
 		}
 
