@@ -54,10 +54,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			return this._Parent;
 		}
 
-		/// <summary>Sets the appearance that holds this paint element.</summary>
+		/// <summary>Sets the appearance that holds this paint element, and takes its chart.</summary>
 		public void SetParentAppearance( ChartAppearance parent )
 		{
 			this._Parent = parent;
+			this.component = parent.component;
 		}
 
 		/// <summary>Sets the name of the parent's property that holds this paint element.</summary>
