@@ -26,12 +26,6 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			set { this._Key = value; UpdateAll( false, true ); }
 		}
 
-		/// <summary>Returns the key.</summary>
-		public override string ToString( )
-		{
-			return this.Key;
-		}
-
 		/// <summary>Copies the axis and its parts.</summary>
 		public AxisItem Clone( )
 		{
