@@ -48,6 +48,9 @@ namespace Chart.Tests
 			ChartLayerAppearance layer = Charts.Layer( this.chart, ChartType.BubbleChart, AxisDataType.Numeric, AxisDataType.Numeric, series );
 			Assert.Equal( new object[] { 9.5, 21.0 }, Charts.Range( this.chart, layer, "X" ) );
 			Assert.Equal( new object[] { -10.5, 21.0 }, Charts.Range( this.chart, layer, "Y" ) );
+			layer.Series.Clear( );
+			layer.Series.Add( Charts.Numeric( "N", -20, -10 ) );
+			Assert.Equal( new object[] { -21.0, -9.5 }, Charts.Range( this.chart, layer, "Y" ) );
 		}
 
 		[Fact]
@@ -61,6 +64,11 @@ namespace Chart.Tests
 			layer.Series.Clear( );
 			layer.Series.Add( Charts.Numeric( "S", 0, 0 ) );
 			Assert.Equal( new object[] { -1.0, 1.0 }, Charts.Range( this.chart, layer, "Y" ) );
+			ChartLayerAppearance second = new ChartLayerAppearance( this.chart ) { Key = "M", ChartType = ChartType.HeatMapChart, ChartArea = layer.ChartArea, AxisXKey = "X", AxisYKey = "Y" };
+			second.Series.Add( Charts.Numeric( "T", 20 ) );
+			this.chart.CompositeChart.ChartLayers.Add( second );
+			Assert.Contains( this.chart.SceneGraph, p => p.Path == "M" );
+			Assert.Equal( new object[] { 0.0, 20.0 }, Charts.Range( this.chart, layer, "Y" ) );
 		}
 
 		[Fact]

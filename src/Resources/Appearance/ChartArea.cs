@@ -703,14 +703,6 @@ namespace Infragistics.UltraChart.Resources.Appearance
 										isBoxTypeChartType = true;
 									break;
 							}
-
-							// For a numeric axis the scan stops at the first associated layer that
-							// has visible series. Only that layer's series and chart-type flags
-							// count toward this axis. Later layers are not visited for this axis,
-							// so their key matches against it are not applied in this pass.
-							if ( axis.DataType == AxisDataType.Numeric
-								&& ( (SeriesCollection)visibleSeries[ layerAppearance ] ).Count > 0 )
-								break;
 						}
 					}
 
@@ -1106,12 +1098,12 @@ namespace Infragistics.UltraChart.Resources.Appearance
 										
 										int signProduct = Math.Sign( minVal ) * Math.Sign( maxVal );
 
-										// Margins scale with the sign pattern of the range. For
-										// 10..20 the sign product is 1, giving 9.5..21. For
-										// -10..20 it is -1, giving -10.5..21. A zero end gives a
-										// product of 0, so the minimum stays unchanged.
-										axisCoord.Minimum = minVal - ( minVal * 0.05 * signProduct );
-										axisCoord.Maximum = maxVal + maxVal * 0.05;
+										// Margins widen the range outward by 5% of each end. For
+										// 10..20 this gives 9.5..21, for -10..20 -10.5..21 and for
+										// -20..-10 -21..-9.5. A zero end gives a sign product of 0,
+										// so the minimum stays unchanged.
+										axisCoord.Minimum = minVal - Math.Abs( minVal * 0.05 * signProduct );
+										axisCoord.Maximum = maxVal + Math.Abs( maxVal ) * 0.05;
 									}
 									else
 									{
