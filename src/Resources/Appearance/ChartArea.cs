@@ -17,7 +17,7 @@ using Infragistics.UltraChart.Data.Series;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.Collections;
 using System.Runtime.InteropServices;
-using Guid = Infragistics.UltraChart.Shared.Styles.Guid;
+using Guid = System.Guid;
 
 #endregion // Using directives
 

@@ -36,9 +36,4 @@ namespace Infragistics.UltraChart.Shared.Styles
 
 	/// <summary>How a log axis maps a value of zero or less: at its minimum, or by its absolute value.</summary>
 	public enum LogNegativeHandling { Zero, Absolute }
-
-	/// <summary>An empty type that ChartArea.cs aliases.</summary>
-	public class Guid
-	{
-	}
 }
