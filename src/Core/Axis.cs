@@ -31,10 +31,10 @@ namespace Infragistics.UltraChart.Core
 		public string seriesLabelFormat;
 
 		/// <summary>Where grid lines start across the axis.</summary>
-		public int span_1;
+		public int spanStart;
 
 		/// <summary>Where grid lines end across the axis.</summary>
-		public int span_2;
+		public int spanEnd;
 
 		/// <summary>The start of the axis line.</summary>
 		public Point axisLineStart;
@@ -173,14 +173,14 @@ namespace Infragistics.UltraChart.Core
 				if ( this.getStyle( 512 ) )
 					scene.Add( this.GetGridLine( ( p + q ) / 2 ) );
 				if ( this.getStyle( 2097152 ) && 0 == i % 2 )
-					scene.Add( new Box( horizontal ? Rectangle.FromLTRB( Math.Min( p, q ), this.span_1, Math.Max( p, q ), this.span_2 )
-						: Rectangle.FromLTRB( this.span_1, Math.Min( p, q ), this.span_2, Math.Max( p, q ) ) ) );
+					scene.Add( new Box( horizontal ? Rectangle.FromLTRB( Math.Min( p, q ), this.spanStart, Math.Max( p, q ), this.spanEnd )
+						: Rectangle.FromLTRB( this.spanStart, Math.Min( p, q ), this.spanEnd, Math.Max( p, q ) ) ) );
 			}
 		}
 
 		private Line GetGridLine( int p )
 		{
-			return this.getStyle( 32768 ) ? new Line( new Point( p, this.span_1 ), new Point( p, this.span_2 ) ) : new Line( new Point( this.span_1, p ), new Point( this.span_2, p ) );
+			return this.getStyle( 32768 ) ? new Line( new Point( p, this.spanStart ), new Point( p, this.spanEnd ) ) : new Line( new Point( this.spanStart, p ), new Point( this.spanEnd, p ) );
 		}
 
 		// The ticks from Minimum to Maximum by TickInterval; on a log axis the powers of LogBase.

@@ -776,8 +776,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 							axisCoord.MapMaximum = this.InnerBounds.Right;
 							axisCoord.setStyle(32768, true);
 							
-							axisCoord.span_1 = this.InnerBounds.Top;
-							axisCoord.span_2 = this.InnerBounds.Bottom;
+							axisCoord.spanStart = this.InnerBounds.Top;
+							axisCoord.spanEnd = this.InnerBounds.Bottom;
 
 							break;
 						case AxisNumber.Y_Axis:
@@ -788,8 +788,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 							axisCoord.MapMaximum = this.InnerBounds.Top;
 							axisCoord.setStyle(65536, true);
 
-							axisCoord.span_1 = this.InnerBounds.Left;
-							axisCoord.span_2 = this.InnerBounds.Right;
+							axisCoord.spanStart = this.InnerBounds.Left;
+							axisCoord.spanEnd = this.InnerBounds.Right;
 
 							break;
 					}
