@@ -627,7 +627,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				{
 					SeriesCollection theseSeries = new SeriesCollection(chartComponent);
 					theseSeries.SetNoUpdate(true);
-					bool isDateTimeTypeChartType = false;
+					bool isScatterTypeChartType = false;
 
 					ChartLayerAppearance candleLayerAppearance = null;
 					bool isStackTypeChartType = false;
@@ -667,7 +667,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 								case ChartType.ProbabilityChart:
 									if (layerAppearance.AxisX != null 
 										&& layerAppearance.AxisX.DataType != AxisDataType.Time )
-										isDateTimeTypeChartType = true;
+										isScatterTypeChartType = true;
 									break;
 
 								case ChartType.StackBarChart:
@@ -1018,11 +1018,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 										{
 											if ( axisCoord.RulerType == NumericAxisType.Logarithmic )
 											{
-												double minMinMaxDelta = (double)theseSeries.GetDataMinimum( AxisDataType.Numeric );
-												double minMaxMaxDelta = (double)theseSeries.GetDataMaximum( AxisDataType.Numeric );
+												double seriesMinimum = (double)theseSeries.GetDataMinimum( AxisDataType.Numeric );
+												double seriesMaximum = (double)theseSeries.GetDataMaximum( AxisDataType.Numeric );
 
-												axisCoord.Minimum =  minMinMaxDelta / axisCoord.LogBase;
-												axisCoord.Maximum = minMaxMaxDelta / axisCoord.LogBase;
+												axisCoord.Minimum =  seriesMinimum / axisCoord.LogBase;
+												axisCoord.Maximum = seriesMaximum / axisCoord.LogBase;
 											}
 											else
 											{
@@ -1036,8 +1036,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 
 											if ( axisCoord.RulerType == NumericAxisType.Logarithmic )
 											{
-												double minMaxMaxDelta = (double)theseSeries.GetDataMaximum( AxisDataType.Numeric );
-												axisCoord.Maximum =  minMaxMaxDelta / axisCoord.LogBase;
+												double seriesMaximum = (double)theseSeries.GetDataMaximum( AxisDataType.Numeric );
+												axisCoord.Maximum =  seriesMaximum / axisCoord.LogBase;
 											}
 											else
 												axisCoord.Maximum = axisCoord.Zero;
@@ -1046,8 +1046,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 										{
 											if ( axisCoord.RulerType == NumericAxisType.Logarithmic )
 											{
-												double minMinMaxDelta = (double)theseSeries.GetDataMinimum( AxisDataType.Numeric );
-												axisCoord.Minimum = minMinMaxDelta / axisCoord.LogBase;
+												double seriesMinimum = (double)theseSeries.GetDataMinimum( AxisDataType.Numeric );
+												axisCoord.Minimum = seriesMinimum / axisCoord.LogBase;
 												axisCoord.Maximum = maxVal;
 											}
 											else
@@ -1066,7 +1066,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 											}
 										}
 									}
-									else if ( isDateTimeTypeChartType )
+									else if ( isScatterTypeChartType )
 									{
 										axisSeries = theseSeries;
 
