@@ -8,7 +8,7 @@ using Infragistics.UltraChart.Shared.Styles;
 namespace Infragistics.UltraChart.Data.Series
 {
 	/// <summary>The series of a layer.</summary>
-	public class SeriesCollection : ChartCollection<ISeries>, IChartData, IProvideGroupedLabels
+	public class SeriesCollection : ChartCollection<ISeries>
 	{
 		/// <summary>Creates an empty collection of a chart.</summary>
 		public SeriesCollection( IChartComponent chartComponent ) : base( chartComponent )

@@ -838,10 +838,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 					}
 					// end if
 
-					int cnt = theseSeries.Count;
 					// With no series the automatic range branches are skipped, and the axis keeps
 					// whatever range SetData left.
-					if (cnt > 0)
+					if (theseSeries.Count > 0)
 					{
 						// set the min/max depending on the axis type
 						//
@@ -895,11 +894,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 													}
 												}
 												else
-                                                    axisCoord.Maximum = ((IProvideGroupedLabels)theseSeries).ItemCountTotal;
+                                                    axisCoord.Maximum = theseSeries.ItemCountTotal;
 												break;
 
 											case SetLabelAxisType.GroupBySeries:
-                                                axisCoord.Maximum = ((IProvideGroupedLabels)theseSeries).ItemCountTotal;
+                                                axisCoord.Maximum = theseSeries.ItemCountTotal;
 												break;
 
 											case SetLabelAxisType.ContinuousData:
@@ -931,7 +930,6 @@ namespace Infragistics.UltraChart.Resources.Appearance
                                                     // HeatMaps support swapping. We need to use the
                                                     // swapped data.
                                                     //
-                                                    IChartData dataToUse = theseSeries;
 
 													switch (axisCoord.AxisNumber)
 													{
@@ -941,16 +939,16 @@ namespace Infragistics.UltraChart.Resources.Appearance
                                                             // so 5 columns give 4. Y axes count columns and
                                                             // other axes count rows of the possibly swapped
                                                             // data.
-                                                            axisCoord.Maximum = dataToUse.GetColumnCount() - 1;
+                                                            axisCoord.Maximum = theseSeries.GetColumnCount() - 1;
 															break;
 
 														default :
-                                                            axisCoord.Maximum = dataToUse.GetRowCount() - 1;
+                                                            axisCoord.Maximum = theseSeries.GetRowCount() - 1;
 															break;
                                                     }
 												}
 												else
-                                                    axisCoord.Maximum = ((IChartData)theseSeries).GetColumnCount() - 1;
+                                                    axisCoord.Maximum = theseSeries.GetColumnCount() - 1;
 												break;
 										}
 									}
@@ -1001,7 +999,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 										axisCoord.Minimum = axisCoord.Zero;
 										// The pareto layer rescales its secondary axis itself, so
 										// this 0..100 range is only a starting value.
-										axisCoord.Maximum = (double) 100;
+										axisCoord.Maximum = 100.0;
 									}
 									else if (isStackTypeChartType)
 									{
@@ -1068,25 +1066,23 @@ namespace Infragistics.UltraChart.Resources.Appearance
 									}
 									else if ( isScatterTypeChartType )
 									{
-										axisSeries = theseSeries;
-
 										// Scatter-style layers range X axes on XValues and Y axes
 										// on YValues, not on the general numeric data.
 										switch ( axis.OrientationType ) 
 										{
 											case AxisNumber.X_Axis:
 											case AxisNumber.X2_Axis:
-												axisCoord.Maximum = axisSeries.GetMaximum( DataDimension.XValues );
-												axisCoord.Minimum = axisSeries.GetMinimum( DataDimension.XValues );
+												axisCoord.Maximum = theseSeries.GetMaximum( DataDimension.XValues );
+												axisCoord.Minimum = theseSeries.GetMinimum( DataDimension.XValues );
 												break;
 											case AxisNumber.Y_Axis:
 											case AxisNumber.Y2_Axis:
-												axisCoord.Maximum = axisSeries.GetMaximum( DataDimension.YValues );
-												axisCoord.Minimum = axisSeries.GetMinimum( DataDimension.YValues );
+												axisCoord.Maximum = theseSeries.GetMaximum( DataDimension.YValues );
+												axisCoord.Minimum = theseSeries.GetMinimum( DataDimension.YValues );
 												break;
 											default:
-												axisCoord.Minimum = axisSeries.GetDataMinimum( AxisDataType.Numeric );
-												axisCoord.Maximum = axisSeries.GetDataMaximum( AxisDataType.Numeric );
+												axisCoord.Minimum = theseSeries.GetDataMinimum( AxisDataType.Numeric );
+												axisCoord.Maximum = theseSeries.GetDataMaximum( AxisDataType.Numeric );
 												break;
 										}
 
