@@ -930,7 +930,6 @@ namespace Infragistics.UltraChart.Resources.Appearance
                                                     // HeatMaps support swapping. We need to use the
                                                     // swapped data.
                                                     //
-
 													switch (axisCoord.AxisNumber)
 													{
 														case AxisNumber.Y_Axis:
